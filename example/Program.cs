@@ -14,9 +14,12 @@ public static class Program {
 	static ButtonPress again;
 	static ButtonClosePress close;
 
-	// Arguments: the down side of each die, then the result scene's buttons to press.
+	// Arguments: the down side of each die (forward and left when not given), then the result
+	// scene's buttons to press.
 	static void Main (string[] args) {
-		sides = args;
+		if (args.Length > 1) {
+			sides = args;
+		}
 		Boot ();
 		AdMob.Instance.newRequest ();
 		AdMob.Instance.showAd ();
