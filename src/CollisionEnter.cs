@@ -105,7 +105,7 @@ public class CollisionEnter : MonoBehaviour {
 
 				if (Physics.Raycast (DirectionDown, out hitFace, 0.8f)) {
 						if (hitFace.collider.gameObject.tag == "Plane") {
-						number = "3.";
+						number = "2.";
 					}
 				}
 				if (Physics.Raycast (DirectionRight, out hitFace, 0.8f)) {
@@ -115,7 +115,7 @@ public class CollisionEnter : MonoBehaviour {
 				}
 				if (Physics.Raycast (DirectionLeft, out hitFace, 0.8f)) {
 						if (hitFace.collider.gameObject.tag == "Plane") {
-						number = "2.";
+						number = "3.";
 					}
 				}
 

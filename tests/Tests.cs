@@ -35,15 +35,15 @@ public class Tests {
 
 	[Fact]
 	public void EachDieSavesItsSideDownAndTheResultOpensTwoSecondsLater () {
-		Program.sides = new[] { "up", "right" };
+		Program.sides = new[] { "down", "left" };
 		PlayerPrefs.SetString ("PATH_CUBE_1", "");
 		PlayerPrefs.SetString ("PATH_CUBE_2", "");
 		Program.Boot ();
 		Program.Run (() => Saved ("PATH_CUBE_1") != "");
-		Assert.Equal ("5.", Saved ("PATH_CUBE_1"));
+		Assert.Equal ("2.", Saved ("PATH_CUBE_1"));
 		Assert.True (Find ("Cubeneww1").GetComponent<Renderer> ().material.colors["_EmissionColor"].r > 0);
 		Program.Run (() => Saved ("PATH_CUBE_2") != "");
-		Assert.Equal ("4.", Saved ("PATH_CUBE_2"));
+		Assert.Equal ("3.", Saved ("PATH_CUBE_2"));
 		float saved = Time.time;
 		Program.Run (() => Program.scene == "2");
 		Assert.InRange (Time.time - saved, 1.99f, 2.05f);
