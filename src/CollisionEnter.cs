@@ -81,7 +81,6 @@ public class CollisionEnter : MonoBehaviour {
 			if (b == true && GetComponent<Rigidbody>().velocity == stop && timer > 3f) {
 			timer = 0f;
 				RaycastHit hitFace;	// CREATE THE VARIABLE TO USE
-				hitFace = new RaycastHit();	// CREATE THE NEW RaycastHit
 					// Kept when no ray reaches the Plane.
 					string number = "1.";
 				
