@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class CollisionEnter : MonoBehaviour {
 
 	private Vector3 stop;
-	private bool b;
+	private bool onPlane;
 	private float timer;
 	public GameObject _camera;
 	public GameObject fp;
@@ -37,9 +37,9 @@ public class CollisionEnter : MonoBehaviour {
 	void OnCollisionEnter(Collision collisionInfo)
 	{
 		
-		// b stays true only while touching an object tagged Plane.
+		// onPlane stays true only while touching an object tagged Plane.
 		if (collisionInfo.gameObject.tag == "Plane") {
-			b = true;
+			onPlane = true;
 		}
 		// An _audio value of 1 means sound on. A hit does not restart a sound that is already
 		// playing.
@@ -53,7 +53,7 @@ public class CollisionEnter : MonoBehaviour {
 	{
 		
 		if (collisionInfo.gameObject.tag == "Plane") {
-			b = false;
+			onPlane = false;
 		}
 	}
 
@@ -69,7 +69,7 @@ public class CollisionEnter : MonoBehaviour {
 		Ray DirectionRight = new Ray (this.transform.position, this.transform.right);
 
 		// Unity's Vector3 equality is approximate, so this holds once the die has come to rest.
-		if (b == true && GetComponent<Rigidbody>().velocity == stop) 
+		if (onPlane == true && GetComponent<Rigidbody>().velocity == stop) 
 		{	
 		// Starts a new coroutine each frame at rest. With timeEmission 2 and deltaTime 0.02, each
 		// one moves the glow from 0.0001 to 0.040096 toward a maxEmission of 1.
@@ -78,7 +78,7 @@ public class CollisionEnter : MonoBehaviour {
 		}
 			// timer also runs while rolling and resets only here, so readings are at least 3
 			// seconds apart.
-			if (b == true && GetComponent<Rigidbody>().velocity == stop && timer > 3f) {
+			if (onPlane == true && GetComponent<Rigidbody>().velocity == stop && timer > 3f) {
 			timer = 0f;
 				RaycastHit hitFace;	// CREATE THE VARIABLE TO USE
 					// Kept when no ray reaches the Plane.
