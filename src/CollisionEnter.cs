@@ -61,8 +61,8 @@ public class CollisionEnter : MonoBehaviour {
 	void Update () {
 
 		timer += Time.deltaTime;
-		Ray updirection = new Ray (this.transform.position, this.transform.forward);
-		Ray downdirection =  new Ray (this.transform.position, -this.transform.forward);
+		Ray DirectionForward = new Ray (this.transform.position, this.transform.forward);
+		Ray DirectionBack =  new Ray (this.transform.position, -this.transform.forward);
 		Ray DirectionUp = new Ray (this.transform.position, this.transform.up);
 		Ray DirectionDown = new Ray (this.transform.position, -this.transform.up);
 		Ray DirectionLeft = new Ray (this.transform.position, -this.transform.right);
@@ -86,12 +86,12 @@ public class CollisionEnter : MonoBehaviour {
 				
 				// A ray that hits the Plane within 0.8 units marks that side as down and sets the
 				// matching value. Later checks overwrite earlier ones.
-				if (Physics.Raycast (updirection, out hitFace, 0.8f)) {
+				if (Physics.Raycast (DirectionForward, out hitFace, 0.8f)) {
 						if (hitFace.collider.gameObject.tag == "Plane") {
 						number = "6.";
 					}
 				}
-				if (Physics.Raycast (downdirection, out hitFace, 0.8f)) {
+				if (Physics.Raycast (DirectionBack, out hitFace, 0.8f)) {
 						if (hitFace.collider.gameObject.tag == "Plane") {
 						number = "1.";
 					}
