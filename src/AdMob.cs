@@ -18,7 +18,7 @@ public class AdMob : MonoBehaviour {
 		Instance = this;
 		bannerView = new BannerView ("ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_AD_UNIT_ID", AdSize.Banner, AdPosition.Bottom);
 		interstitial = new InterstitialAd ("ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_AD_UNIT_ID");
-		bannerView.OnAdFailedToLoad += HandleBannerFailedToload ;
+		bannerView.OnAdFailedToLoad += HandleBannerFailedToLoad ;
 		bannerView.OnAdLoaded += HandleAdBannerLoaded ;
 		interstitial.OnAdFailedToLoad += HandleAdFailedToLoad ;
 		interstitial.OnAdLoaded += HandleAdInterstitialLoaded;
@@ -59,7 +59,7 @@ public class AdMob : MonoBehaviour {
 	}
 
 
-	public void HandleBannerFailedToload(object sender,System.EventArgs args)
+	public void HandleBannerFailedToLoad(object sender,System.EventArgs args)
 	{
 		if (isAdActive == true) { 
 			bannerView.LoadAd (new AdRequest.Builder ().Build ());
